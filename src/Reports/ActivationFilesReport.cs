@@ -1,0 +1,18 @@
+using System;
+using System.IO;
+
+namespace EnvironmentDump.Reports
+{
+    class ActivationFilesReport : FolderReport
+    {
+        /// <summary>
+        /// Resolves the special folder when the report is constructed and collects *.dat files into
+        /// an "ActivationFiles" folder.
+        /// </summary>
+        public ActivationFilesReport(Environment.SpecialFolder folderPath, string RestOfPath)
+            : base(Path.Combine(Environment.GetFolderPath(folderPath), RestOfPath), "*.dat", "ActivationFiles", false)
+        {
+        }
+    }
+
+}
