@@ -29,6 +29,7 @@ namespace EnvironmentDump.UI
             this.mBrowseButton = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
             this.mRunButton = new System.Windows.Forms.Button();
+            this.mStopButton = new System.Windows.Forms.Button();
             this.mReportLocation = new System.Windows.Forms.TextBox();
             this.mReportWorker = new System.ComponentModel.BackgroundWorker();
             this.mProgressBar = new System.Windows.Forms.ProgressBar();
@@ -63,6 +64,16 @@ namespace EnvironmentDump.UI
             this.mRunButton.Text = "Generate";
             this.mRunButton.UseVisualStyleBackColor = true;
             this.mRunButton.Click += new System.EventHandler(this.RunButton_Click);
+            // 
+            // mStopButton
+            // 
+            this.mStopButton.Location = new System.Drawing.Point(233, 109);
+            this.mStopButton.Name = "mStopButton";
+            this.mStopButton.Size = new System.Drawing.Size(75, 23);
+            this.mStopButton.TabIndex = 3;
+            this.mStopButton.Text = "Stop";
+            this.mStopButton.UseVisualStyleBackColor = true;
+            this.mStopButton.Click += new System.EventHandler(this.StopButton_Click);
             // 
             // mReportLocation
             // 
@@ -104,6 +115,7 @@ namespace EnvironmentDump.UI
             this.Controls.Add(this.mProgressBar);
             this.Controls.Add(this.mReportLocation);
             this.Controls.Add(this.mRunButton);
+            this.Controls.Add(this.mStopButton);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.mBrowseButton);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
@@ -120,6 +132,7 @@ namespace EnvironmentDump.UI
         private System.Windows.Forms.Button mBrowseButton;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.Button mRunButton;
+        private System.Windows.Forms.Button mStopButton;
         private System.ComponentModel.BackgroundWorker mReportWorker;
         private System.Windows.Forms.ProgressBar mProgressBar;
         private System.Windows.Forms.TextBox mReportLocation;

@@ -1,0 +1,17 @@
+using System;
+using System.IO;
+
+namespace EnvironmentDump.Reports
+{
+    class CrashDumpTempReport : FolderReport
+    {
+        /// <summary>
+        /// Resolves the special folder when the report is constructed and collects all files into
+        /// the crash dump folder.
+        /// </summary>
+        public CrashDumpTempReport(Environment.SpecialFolder folderPath, string RestOfPath)
+            : base(Path.Combine(Environment.GetFolderPath(folderPath), RestOfPath), "*.*", Constants.dumpFolder, false)
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace EnvironmentDump.Reports
+{
+    interface IReport
+    {
+        void Write(IReportOutput output);
+    }
+}
