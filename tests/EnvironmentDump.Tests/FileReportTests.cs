@@ -13,7 +13,6 @@ namespace EnvironmentDump.Tests
             using (TempOutput source = new TempOutput())
             using (TempOutput temp = new TempOutput())
             {
-                Directory.CreateDirectory(source.Folder);
                 foreach (string name in new[] { "a.log", "b.log", "c.txt" })
                 {
                     File.WriteAllText(Path.Combine(source.Folder, name), name);
@@ -32,7 +31,6 @@ namespace EnvironmentDump.Tests
             using (TempOutput source = new TempOutput())
             using (TempOutput temp = new TempOutput())
             {
-                Directory.CreateDirectory(source.Folder);
                 string file = Path.Combine(source.Folder, "cef.log");
                 File.WriteAllText(file, "log text");
 

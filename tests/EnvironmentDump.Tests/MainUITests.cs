@@ -4,7 +4,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
-using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -62,7 +61,6 @@ namespace EnvironmentDump.Tests
         {
             using (TempOutput temp = new TempOutput())
             {
-                Directory.CreateDirectory(temp.Folder);
                 Assert.Equal("Finished", Generate(temp.Folder, false));
                 Assert.Subset(ZipEntries(temp.Folder).ToHashSet(), new[] { "EnvironmentDumpErrors.log", "OSInfo.txt", "GroupPolicyReport.html" }.ToHashSet());
             }
@@ -73,7 +71,6 @@ namespace EnvironmentDump.Tests
         {
             using (TempOutput temp = new TempOutput())
             {
-                Directory.CreateDirectory(temp.Folder);
                 Assert.NotEqual("Finished", Generate(temp.Folder, true));
                 Assert.Contains("EnvironmentDumpErrors.log", ZipEntries(temp.Folder));
             }

@@ -4,23 +4,25 @@ using System.IO;
 namespace EnvironmentDump.Tests
 {
     /// <summary>
-    /// A new temp folder whose name has spaces, as the program's own output folder has, deleted
-    /// when the test ends.
+    /// A new temp folder whose name has spaces, as the program's own output folder has, made by
+    /// the program's ReportOutput and deleted when the test ends.
     /// </summary>
     class TempOutput : IDisposable
     {
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "EnvironmentDump Tests " + Guid.NewGuid());
 
-        public ReportOutput Output => new ReportOutput(Folder);
+        public readonly ReportOutput Output;
+
+        public TempOutput()
+        {
+            Output = new ReportOutput(Folder);
+        }
 
         public string Read(string filename) => File.ReadAllText(Path.Combine(Folder, filename));
 
         public void Dispose()
         {
-            if (Directory.Exists(Folder))
-            {
-                Directory.Delete(Folder, true);
-            }
+            Directory.Delete(Folder, true);
         }
     }
 }
