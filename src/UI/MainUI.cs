@@ -155,7 +155,9 @@ namespace EnvironmentDump.UI
                 }
                 catch (Exception)
                 {
-                    // Silently ignore
+                    // The reports stay in the temp folder. RunWorkerCompleted shows the error
+                    // instead of opening Explorer.
+                    throw;
                 }
             }
 
@@ -166,8 +168,8 @@ namespace EnvironmentDump.UI
                 ProgressLabel = "Finished";
                 worker.ReportProgress(100);
             }
-            // The result is set whether or not the zip was created. RunWorkerCompleted opens
-            // Explorer on this path.
+            // The result is set only when the zip was created or already existed.
+            // RunWorkerCompleted opens Explorer on this path.
             e.Result = path;
         }
 
@@ -190,7 +192,7 @@ namespace EnvironmentDump.UI
             reports.Add(new ESIVersionReport(Constants.esiProductName));
             reports.Add(new ESILogsReport("MSI*.log"));
             reports.Add(new ESILogsReport("SMART*.log"));
-            reports.Add(new ESILogsReport("csb.log", System.Environment.GetEnvironmentVariable("windir") + "\\Logs\\cbs\\"));
+            reports.Add(new ESILogsReport("cbs.log", System.Environment.GetEnvironmentVariable("windir") + "\\Logs\\cbs\\"));
 
             // Export the Event Viewer logs
             // Events in the Application log of Error or Critical severity, or that are logged by the MSI installer, within the last day
@@ -313,10 +315,15 @@ namespace EnvironmentDump.UI
 
         private void ReportWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            string diagnosticPath = e.Result as string;
             mRunButton.Enabled = true;
             mBrowseButton.Enabled = true;
             mReportLocation.Enabled = true;
+            if (e.Error != null)
+            {
+                MessageBox.Show(this, e.Error.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            string diagnosticPath = e.Result as string;
             // "/select" opens Explorer with the file highlighted. The using block releases the
             // process handle immediately without waiting.
             using (System.Diagnostics.Process p = System.Diagnostics.Process.Start("explorer.exe", string.Format("/select,\"{0}\"", diagnosticPath))) { }
