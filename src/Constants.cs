@@ -1,7 +1,4 @@
-using Microsoft.Win32;
-using System;
 using System.Collections.Generic;
-using System.Linq;
 
 namespace EnvironmentDump
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Xml.XPath;
-using System.Windows.Forms;
 
 namespace EnvironmentDump.Reports
 {

@@ -1,4 +1,3 @@
-using Microsoft.Win32;
 using System.IO;
 using System.Linq;
 
