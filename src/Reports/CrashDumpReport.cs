@@ -9,18 +9,15 @@ namespace EnvironmentDump.Reports
         public void Write(IReportOutput output)
         {
 
-            string reportContents = "";
-
             string crashReporterPath = System.Environment.GetFolderPath(Environment.SpecialFolder.CommonProgramFilesX86)
                                        + @"\DaltaTor\SMART Crash Reporter 1.2\crashreporter.exe";
             // Either branch produces crashids.txt. It holds a note when the tool is absent, or the
             // tool's own output when it is present.
             if (!System.IO.File.Exists(crashReporterPath))
             {
-                reportContents = "crashreporter.exe not found.";
                 using (StreamWriter writer = output.CreateOutputFile("crashids.txt"))
                 {
-                    writer.WriteLine(reportContents);
+                    writer.WriteLine("crashreporter.exe not found.");
                 }
             }
             else
