@@ -9,8 +9,8 @@ namespace EnvironmentDump.Reports
         /// Resolves the special folder when the report is constructed and collects *.dat files into
         /// an "ActivationFiles" folder.
         /// </summary>
-        public ActivationFilesReport(Environment.SpecialFolder folderPath, string RestOfPath)
-            : base(Path.Combine(Environment.GetFolderPath(folderPath), RestOfPath), "*.dat", "ActivationFiles", false)
+        public ActivationFilesReport(Environment.SpecialFolder specialFolder, string restOfPath)
+            : base(Path.Combine(Environment.GetFolderPath(specialFolder), restOfPath), "*.dat", "ActivationFiles", false)
         {
         }
     }

@@ -9,8 +9,8 @@ namespace EnvironmentDump.Reports
         /// Resolves the special folder when the report is constructed and collects all files into
         /// the crash dump folder.
         /// </summary>
-        public CrashDumpTempReport(Environment.SpecialFolder folderPath, string RestOfPath)
-            : base(Path.Combine(Environment.GetFolderPath(folderPath), RestOfPath), "*.*", Constants.dumpFolder, false)
+        public CrashDumpTempReport(Environment.SpecialFolder specialFolder, string restOfPath)
+            : base(Path.Combine(Environment.GetFolderPath(specialFolder), restOfPath), "*.*", Constants.dumpFolder, false)
         {
         }
     }
