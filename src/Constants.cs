@@ -48,7 +48,7 @@ namespace EnvironmentDump
         /// AsReadOnly stops callers from adding or removing entries. The readonly field on its own
         /// only prevents reassigning the list.
         /// </summary>
-        public readonly static IList<SmartProduct> smartProductsStructArr = new List<SmartProduct>
+        public readonly static IList<SmartProduct> smartProducts = new List<SmartProduct>
         {
             new SmartProduct("SMART Board Drivers", false, "Drivers Version", ""),
             new SmartProduct("SMART Ink", false, "Version", ""),
@@ -78,7 +78,7 @@ namespace EnvironmentDump
             public bool WdkSupport { get { return wdkSupport; } }
         };
 
-        public readonly static IList<Browser> browserStructArr = new List<Browser>
+        public readonly static IList<Browser> browsers = new List<Browser>
         {
             new Browser("chrome.exe", true),
             new Browser("firefox.exe", false),

@@ -17,13 +17,13 @@ namespace EnvironmentDump.Reports
         {
             using (StreamWriter writer = output.CreateOutputFile("ProgramVersions.txt"))
             {
-                foreach (Constants.SmartProduct product in Constants.smartProductsStructArr)
+                foreach (Constants.SmartProduct product in Constants.smartProducts)
                 {
                     object version = Registry.GetValue(@"HKEY_LOCAL_MACHINE\" + Constants.smartKey + @"\" + product.Name, product.RegVersionName, null);
                     writer.WriteLine("{0}: {1}", product.Name, version ?? notInstalled);
                 }
 
-                foreach (string exe in Constants.browserStructArr.Select(browser => browser.BrowserExe).Concat(Constants.officeExe))
+                foreach (string exe in Constants.browsers.Select(browser => browser.BrowserExe).Concat(Constants.officeExe))
                 {
                     // The default value of an App Paths entry is the full path of the program.
                     object path = Registry.GetValue(Constants.appPathReg + exe, "", null);
